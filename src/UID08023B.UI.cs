@@ -109,7 +109,7 @@ namespace Ixlelin.UserPanel
                     _XEventArgs.Data["LOOKUP_DATA"] = _UID08023BV.ZZLookup;
                     _XEventArgs.Data["LOOKUP_COLUMN_NAME"] = "DN_DT";
                     _UID08023BV.ZZPanels["UID08023B", "lookup"] = _UID08023BV.ZZLookup;
-                    _UID08023BV.ZZPanels["UID08023B", "column"] = _UID08023BV.ZZLookup;
+                    _UID08023BV.ZZPanels["UID08023B", "column"] = _UID08023BV.ZZWebOption;
                     // End Modify 23/08/2015
                 }
             }
