@@ -299,7 +299,8 @@ namespace Ixlelin.UserPanel
         
         /// <summary>
         /// Runs a custom action through the model. The sender and the current view status tell the
-        /// model where the call came from. No commit is made in this method.
+        /// model where the call came from. Like the other handlers, it commits only when the model
+        /// reports no exceptions.
         /// </summary>
         public override void OnUserDef(string cAction_Code, string cDefined_Code)
         {
@@ -313,6 +314,7 @@ namespace Ixlelin.UserPanel
             // Start Modify 11/01/2016
             if ((objEntity.Exceptions.Count == 0))
             {
+                Trans.Commit();
                 _UID08023BV.Entity = objEntity;
                 _UID08023BV.ZZVIEW_STATUS_CODE = _UID08023BV.ZZEventStatus;
                 _UID08023BV.ZZVIEW_STAGEU_CODE = _UID08023BV.ZZEventStage;
