@@ -128,7 +128,6 @@ namespace Ixlelin.Framework.Business
                     OnUserDef(ZZEventArgs, ZZEventArgs);
                     break;
             }
-            ZZTrace.Debug(ZFILE_NAME, ZZEventArgs);
         }
     }
 }
