@@ -329,8 +329,8 @@ namespace Ixlelin.UserPanel
         
         /// <summary>
         /// Opens a writeable context and binds it to the model before base.Process dispatches the
-        /// action. A LogisticException is added to the view's exceptions so the page reports it.
-        /// Any other exception is only logged.
+        /// action. Any exception is added to the view's exceptions so the page reports it, and the
+        /// writes are rolled back.
         /// </summary>
         public override void Process()
         {
@@ -363,6 +363,7 @@ namespace Ixlelin.UserPanel
             }
             catch (Exception ex)
             {
+                _UID08023BV.Exceptions.Add(new LogisticException("UID08023B", "Error", ex.Message));
                 ZZTrace.Error(ZFILE_NAME, ex);
                 try
                 {

@@ -604,7 +604,7 @@ namespace Ixlelin.UserPanel
 
 			objQueryRows.CommandText		= objQLite.SQLStatement;
 
-			objQueryRows.Top				= 10;
+			objQueryRows.Top				= objEventArgs.Top;
 			objQueryRows.Open();
 		
 			Wxf	objWxf	= new Wxf();
@@ -966,7 +966,7 @@ namespace Ixlelin.UserPanel
 			}
 			
 			_Entity.ATVT_CODE = "ADDNEW";
-			if( _Entity.ATVT_CODE != "ADDNEW")
+			if( _Entity.ATVT_CODE == "ADDNEW")
 			{
                        		CriteriaRetrieve Retrieve		= new CriteriaRetrieve( typeof(DNRHDTMEntity));
                        		objCondition				= Retrieve.NewCondition();
@@ -1237,6 +1237,7 @@ namespace Ixlelin.UserPanel
 			objCondition									= objRetrieveEntity.NewCondition();
 			objCondition.Equals( "DN_DT", _Entity.DN_DT);
 
+			_DataPermission.TABLE_NAME = "DNRDTLM";
 			_DataPermission.UpdateCondition(objCondition);
 
 			EntityObject	objEntity						= Trans.RetrieveEntity( objRetrieveEntity);
@@ -1492,6 +1493,11 @@ namespace Ixlelin.UserPanel
 
 	public UID08023BE UserDefine( XEventArgs cMethod, UID08023BE _Entity)
 	{
+		if( !_DocsPermission.AccessRight("UID08023B", ZZLOGON_ID, "UPDATE"))
+		{
+			_Entity.Exceptions.Add( new LogisticException( "UID08023B","NotUpdateRight", ""));
+			return _Entity;
+		}
 
 		if ( _Entity.DN_NO == "")
 		{

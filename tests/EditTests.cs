@@ -46,8 +46,8 @@ public class EditTests : Page
     [Fact]
     public void AddingALineWithMissingFieldsOrWithoutTheRightSavesNothing()
     {
-        string html = Run("ZZEventArgs", "ADDNEW");
-        foreach (string field in new[] { "DN_NO", "TRANS_SO_DT", "TRANS_SO_NO", "TRANS_QTY", "TRANS_REFX_NO" })
+        string html = Run("ZZEventArgs", "ADDNEW", "Txt_DNRDTLM_DN_NO", "DN001");
+        foreach (string field in new[] { "TRANS_SO_DT", "TRANS_SO_NO", "TRANS_QTY", "TRANS_REFX_NO" })
             Assert.Contains("<li>" + field + " DataMiss </li>", html);
 
         Sql("DELETE FROM ZZDOCSRIGHT WHERE RIGHT_CODE = 'ADDNEW'");
@@ -58,11 +58,12 @@ public class EditTests : Page
     [Fact]
     public void VerifyReportsEachUnknownReference()
     {
-        string html = Run("ZZEventArgs", "ADDNEW", "Txt_DNRDTLM_DN_NO", "DN009", "Txt_DNRDTLM_TRANS_SO_DT", "SO9", "Txt_DNRDTLM_TRANS_SO_NO", "SO9",
+        Assert.Contains("<li>DN_NO DataNotFd DN009</li>", Event("ADDNEW", "Txt_DNRDTLM_DN_NO", "DN009"));
+        string html = Run("ZZEventArgs", "ADDNEW", "Txt_DNRDTLM_DN_NO", "DN001", "Txt_DNRDTLM_TRANS_SO_DT", "SO9", "Txt_DNRDTLM_TRANS_SO_NO", "SO9",
             "Txt_DNRDTLM_ITEM_NO", "IT9", "Txt_DNRDTLM_UOM_CODE", "KG", "Txt_VARIABLE_WH_CODE", "WH1", "Txt_DNRDTLM_TRANS_UDFX1", "Z9",
             "Txt_DNRDTLM_TRANS_UDFX3", "RED", "Txt_DNRDTLM_TRANS_UDFX4", "XL", "Txt_DNRDTLM_TRANS_QTY", "1", "Txt_DNRDTLM_TRANS_REFX_NO", "R9");
 
-        foreach (string field in new[] { "DN_NO DataNotFd DN009", "TRANS_SO_DT DataNotFd SO9", "TRANS_SO_NO DataNotFd SO9", "ITEM_NO DataNotFd IT9",
+        foreach (string field in new[] { "TRANS_SO_DT DataNotFd SO9", "TRANS_SO_NO DataNotFd SO9", "ITEM_NO DataNotFd IT9",
             "UOM_CODE DataNotFd KG", "TRANS_UDFX1 DataNotFd Z9", "TRANS_UDFX3 DataNotFd RED", "TRANS_UDFX4 DataNotFd XL" })
             Assert.Contains("<li>" + field + "</li>", html);
         Assert.Equal(new[] { "2" }, Sql("SELECT COUNT(*) FROM DNRDTLM"));
@@ -89,9 +90,11 @@ public class EditTests : Page
     }
 
     [Fact]
-    public void ALineOfAPostedNoteIsNeitherChangedNorDeleted()
+    public void ALineOfAPostedNoteIsNeitherAddedChangedNorDeleted()
     {
         Sql("UPDATE DNRHDTM SET ODTP_STATUS = 'C'");
+
+        Assert.Contains("<li>DN_NO Posted DN001</li>", Event("ADDNEW"));
 
         Assert.Contains("<li>DN_NO Posted DN001</li>", Event("UPDATE", "Txt_DNRDTLM_DN_DT", "DN0010002", "Txt_DNRDTLM_TRANS_QTY", "6"));
         Assert.Contains("<li>DN_NO Posted DN001</li>", Event("DELETE", "Txt_DNRDTLM_DN_DT", "DN0010002"));

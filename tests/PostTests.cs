@@ -29,10 +29,15 @@ public class PostTests : Page
     }
 
     [Fact]
-    public void AMissingOrUnknownNoteIsNotPosted()
+    public void AMissingOrUnknownNoteOrAUserWithoutTheUpdateRightPostsNothing()
     {
         Assert.Contains("<li>DN_NO DataMiss </li>", Post(""));
         Assert.Contains("<li>DN_NO DataNotFd </li>", Post("DN009"));
+
+        Sql("DELETE FROM ZZDOCSRIGHT WHERE RIGHT_CODE = 'UPDATE'");
+        Assert.Contains("<li>UID08023B NotUpdateRight </li>", Post("DN001"));
+        Assert.Equal(new[] { "" }, Sql("SELECT ODTP_STATUS FROM DNRHDTM"));
+        Assert.Equal(new[] { "0" }, Sql("SELECT COUNT(*) FROM ZZTRANTB"));
     }
 
     [Theory]
