@@ -56,10 +56,10 @@ namespace Ixlelin.UserPanel
             #region Proses Retrieve
             _XEventArgs.UDEF_CODE = cDefined_Code;
             UID08023BE objUID08023BE = _UID08023BV.Entity;
-            if ((cDefined_Code == "LOOKUP"))
+            if (cDefined_Code == "LOOKUP")
             {
                 // An empty option falls through to the else branch, which searches on DN_DT.
-                if ((_UID08023BV.ZZWebOption != ""))
+                if (_UID08023BV.ZZWebOption != "")
                 {
                     // Start Modify 23/08/2015
                     if (_UID08023BV.ZZWebOption != "ZZLOOKUP_ANY_COLUMN")
@@ -77,23 +77,23 @@ namespace Ixlelin.UserPanel
                         // leading ';'. For example, the first two steps give
                         // ";DNRDTLM.DN_NO;DNRDTLM.DN_DT". Only DNRDTLM columns are listed, so the
                         // fields mapped to "VARIABLE" are never searched.
-                        string nCondition = "";
-                        nCondition += ";DNRDTLM.DN_NO";
-                        nCondition += ";DNRDTLM.DN_DT";
-                        nCondition += ";DNRDTLM.TRANS_DO_DT";
-                        nCondition += ";DNRDTLM.TRANS_DO_NO";
-                        nCondition += ";DNRDTLM.TRANS_SO_DT";
-                        nCondition += ";DNRDTLM.TRANS_SO_NO";
-                        nCondition += ";DNRDTLM.ITEM_NO";
-                        nCondition += ";DNRDTLM.UOM_CODE";
-                        nCondition += ";DNRDTLM.TRANS_UDFX1";
-                        nCondition += ";DNRDTLM.TRANS_UDFX3";
-                        nCondition += ";DNRDTLM.TRANS_UDFX4";
-                        nCondition += ";DNRDTLM.TRANS_REFX_NO";
-                        nCondition += ";DNRDTLM.TRANS_RMK";
+                        string cLookupColumns = "";
+                        cLookupColumns += ";DNRDTLM.DN_NO";
+                        cLookupColumns += ";DNRDTLM.DN_DT";
+                        cLookupColumns += ";DNRDTLM.TRANS_DO_DT";
+                        cLookupColumns += ";DNRDTLM.TRANS_DO_NO";
+                        cLookupColumns += ";DNRDTLM.TRANS_SO_DT";
+                        cLookupColumns += ";DNRDTLM.TRANS_SO_NO";
+                        cLookupColumns += ";DNRDTLM.ITEM_NO";
+                        cLookupColumns += ";DNRDTLM.UOM_CODE";
+                        cLookupColumns += ";DNRDTLM.TRANS_UDFX1";
+                        cLookupColumns += ";DNRDTLM.TRANS_UDFX3";
+                        cLookupColumns += ";DNRDTLM.TRANS_UDFX4";
+                        cLookupColumns += ";DNRDTLM.TRANS_REFX_NO";
+                        cLookupColumns += ";DNRDTLM.TRANS_RMK";
                         // Start Modify 03/05/2016
                         _XEventArgs.Data["LOOKUP_DATA"] = _UID08023BV.ZZLookup;
-                        _XEventArgs.Data["LOOKUP_COLUMN_NAME"] = nCondition;
+                        _XEventArgs.Data["LOOKUP_COLUMN_NAME"] = cLookupColumns;
                         _UID08023BV.ZZPanels["UID08023B", "lookup"] = _UID08023BV.ZZLookup;
                         // The panel stores the marker rather than the column list. On ACTIVETAB
                         // the option becomes the marker again, and the next LOOKUP rebuilds the
@@ -113,7 +113,7 @@ namespace Ixlelin.UserPanel
                     // End Modify 23/08/2015
                 }
             }
-            else if ((cDefined_Code == "PICKUP"))
+            else if (cDefined_Code == "PICKUP")
             {
                 // The picked record arrives as '|' separated key=value pairs, base64 decoded.
                 // DN_DT is the only key read, the same key that PK_DATA emits.
@@ -125,7 +125,7 @@ namespace Ixlelin.UserPanel
                 objUID08023BE.DN_DT = objSpliter["DN_DT"];
             }
             // Start Add 20/08/2015
-            else if ((cDefined_Code == "ACTIVETAB"))
+            else if (cDefined_Code == "ACTIVETAB")
             {
                 // Restores the lookup state saved by the LOOKUP branch when the user returns to
                 // this tab.
@@ -161,7 +161,7 @@ namespace Ixlelin.UserPanel
             // End Add 21/02/2018
 
             // Start Modify 19/11/2015
-            if ((cDefined_Code == "LOOKUP"))
+            if (cDefined_Code == "LOOKUP")
             {
                 // A lookup that is not verified leaves the current entity and view codes
                 // unchanged.
@@ -202,7 +202,7 @@ namespace Ixlelin.UserPanel
         {
             #region Proses Default
             UID08023BE objEntity = _UID08023BM.Default(_UID08023BV.Entity);
-            if ((objEntity.Exceptions.Count == 0))
+            if (objEntity.Exceptions.Count == 0)
             {
                 // The commit comes before the view is updated, so the screen only shows data that
                 // has been committed.
@@ -233,7 +233,7 @@ namespace Ixlelin.UserPanel
             }
             ZZTrace.Debug(ZFILE_NAME, "...123456...Count " + objEntity.Exceptions.Count);
             // End Add 21/02/2018
-            if ((objEntity.Exceptions.Count == 0))
+            if (objEntity.Exceptions.Count == 0)
             {
                 Trans.Commit();
                 _UID08023BV.Entity = objEntity;
@@ -259,7 +259,7 @@ namespace Ixlelin.UserPanel
             }
             ZZTrace.Debug(ZFILE_NAME, "...123456...Count " + objEntity.Exceptions.Count);
             // End Add 21/02/2018
-            if ((objEntity.Exceptions.Count == 0))
+            if (objEntity.Exceptions.Count == 0)
             {
                 Trans.Commit();
                 _UID08023BV.Entity = objEntity;
@@ -281,7 +281,7 @@ namespace Ixlelin.UserPanel
         {
             #region Proses Delete
             UID08023BE objEntity = _UID08023BM.Delete(_UID08023BV.Entity);
-            if ((objEntity.Exceptions.Count == 0))
+            if (objEntity.Exceptions.Count == 0)
             {
                 Trans.Commit();
                 // Start Modify 15/03/2016
@@ -312,7 +312,7 @@ namespace Ixlelin.UserPanel
             _XEventArgs.Sender = "UID08023B";
             UID08023BE objEntity = _UID08023BM.UserDefine(_XEventArgs, _UID08023BV.Entity);
             // Start Modify 11/01/2016
-            if ((objEntity.Exceptions.Count == 0))
+            if (objEntity.Exceptions.Count == 0)
             {
                 Trans.Commit();
                 _UID08023BV.Entity = objEntity;
@@ -390,7 +390,6 @@ namespace Ixlelin.UserPanel
         public override void OnInit(HttpContext objHttpContext)
         {
             _UID08023BV.OnInit(objHttpContext);
-            DbName = _UID08023BV.DbName;
             DbName = _UID08023BV.DbName;
             ZZEventArgs = _UID08023BV.ZZEventArgs;
             ZZVIEW_STATUS_CODE = _UID08023BV.ZZVIEW_STATUS_CODE;
