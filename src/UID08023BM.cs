@@ -612,8 +612,7 @@ namespace Ixlelin.UserPanel
 			objWxf.XDeclareStart();
 			foreach( AttributeMapping objAttributeMapping in objQLite.AttributeMappings)
 			{
-				AttributeMapping xAttributeMapping = objAttributeMapping;
-				objWxf.XDeclare(xAttributeMapping);
+				objWxf.XDeclare(objAttributeMapping);
 			}
 			objWxf.XDeclareFinal();
 
@@ -625,15 +624,14 @@ namespace Ixlelin.UserPanel
 				K_DATA		= "";
 
 				objWxf.AddNew();
-				int f1=0;
+				int iColumn=0;
 				foreach( AttributeMapping objAttributeMapping in objQLite.AttributeMappings)
 				{
-					AttributeMapping xAttributeMapping = objAttributeMapping;
-					Object xValue = objQueryRows[f1];
+					Object xValue = objQueryRows[iColumn];
 
-					objWxf[ xAttributeMapping.Name]	= xValue; 
+					objWxf[ objAttributeMapping.Name]	= xValue; 
 
-					ZCOLUMN.getDefault( xAttributeMapping.TableName, xAttributeMapping.ColumnName);
+					ZCOLUMN.getDefault( objAttributeMapping.TableName, objAttributeMapping.ColumnName);
 		
 					if( ZCOLUMN.PK_COLUMN_BIT)
 					{
@@ -641,9 +639,9 @@ namespace Ixlelin.UserPanel
 						{
 							K_DATA	= K_DATA+ "|"; 
 						}
-						K_DATA = K_DATA + ZZGeneral.Base64Encoder( xAttributeMapping.ColumnName + "=" + xValue);
+						K_DATA = K_DATA + ZZGeneral.Base64Encoder( objAttributeMapping.ColumnName + "=" + xValue);
 					}				
-					f1++;
+					iColumn++;
 				}
 				objWxf.PK_DATA = K_DATA;
 				objWxf.Update();
@@ -670,20 +668,20 @@ namespace Ixlelin.UserPanel
 			CriteriaRetrieve	objRetrieveEntity	= new CriteriaRetrieve( typeof( DNRDTLMEntity));
 			objRetrieveEntity.Top	= objEventArgs.Top;
 			objCondition		= objRetrieveEntity.NewCondition();
-			Boolean aa = _Setting.getBoolean("ZZOrderByAsc","YES");			
+			Boolean bOrderByAsc = _Setting.getBoolean("ZZOrderByAsc","YES");			
 
 			switch ( objEventArgs.UDEF_CODE)
 			{
 			case "FIRST":
-				objRetrieveEntity.OrderBy( "DN_DT",  aa);
+				objRetrieveEntity.OrderBy( "DN_DT",  bOrderByAsc);
 				break;
 			case "LAST":
-				objRetrieveEntity.OrderBy( "DN_DT",  !aa);
+				objRetrieveEntity.OrderBy( "DN_DT",  !bOrderByAsc);
 				break;
 			case "NEXT":
 				if( _Entity.P_DATA == "")
 				{ 
-					if(aa)
+					if(bOrderByAsc)
 					{
 						objCondition.GreaterThan( "DN_DT", _Entity.DN_DT);
 					}
@@ -694,15 +692,15 @@ namespace Ixlelin.UserPanel
 				}
 				else
 				{
-					if(aa)
+					if(bOrderByAsc)
 						objCondition.GreaterThan( "DN_DT", _Entity.P_DATA);
 					else
 						objCondition.LessThan( "DN_DT", _Entity.P_DATA);
 				}
-				objRetrieveEntity.OrderBy( "DN_DT",  aa);
+				objRetrieveEntity.OrderBy( "DN_DT",  bOrderByAsc);
 				break;
 			case "PREV":
-				if( aa)
+				if( bOrderByAsc)
 				{
 					objCondition.LessThan( "DN_DT", _Entity.DN_DT);
 				}
@@ -710,10 +708,10 @@ namespace Ixlelin.UserPanel
 				{
 					objCondition.GreaterThan( "DN_DT", _Entity.DN_DT);
 				}
-				objRetrieveEntity.OrderBy( "DN_DT",  !aa);
+				objRetrieveEntity.OrderBy( "DN_DT",  !bOrderByAsc);
 				break;
 			case "CANCEL":
-				objRetrieveEntity.OrderBy( "DN_DT",  aa);
+				objRetrieveEntity.OrderBy( "DN_DT",  bOrderByAsc);
 				break;
 			case "LOOKUP":
 				Dot.StreamObject.ZZTrace.Debug(ZFILE_NAME , "...LOOKUP_COLUMN_NAME...["+ objEventArgs.Data["LOOKUP_COLUMN_NAME"]);  
@@ -739,17 +737,17 @@ namespace Ixlelin.UserPanel
 					}
 				}
 
-				objRetrieveEntity.OrderBy( "DN_DT",  aa);
+				objRetrieveEntity.OrderBy( "DN_DT",  bOrderByAsc);
 				break;
 			case "ACTIVETAB":
                 		if( _Entity.DN_DT != "")
 	                		objCondition.Equals( "DN_DT", _Entity.DN_DT);
-				objRetrieveEntity.OrderBy( "DN_DT",  aa);
+				objRetrieveEntity.OrderBy( "DN_DT",  bOrderByAsc);
 				break;
 			default:
                 		if( _Entity.DN_DT != "")
 	               		 	objCondition.Equals( "DN_DT", _Entity.DN_DT);
-				objRetrieveEntity.OrderBy( "DN_DT",  aa);
+				objRetrieveEntity.OrderBy( "DN_DT",  bOrderByAsc);
 				break;
 			}
 
@@ -1491,7 +1489,7 @@ namespace Ixlelin.UserPanel
 			return _Entity;
 		}
 
-	public UID08023BE UserDefine( XEventArgs cMethod, UID08023BE _Entity)
+	public UID08023BE UserDefine( XEventArgs objEventArgs, UID08023BE _Entity)
 	{
 		if( !_DocsPermission.AccessRight("UID08023B", ZZLOGON_ID, "UPDATE"))
 		{
@@ -1535,40 +1533,40 @@ namespace Ixlelin.UserPanel
 			{
 				DNRDTLMEntity objEntity				= (DNRDTLMEntity) objEntityContainer[ iLoop];
 
-				ZZTRANTBM zZTRANTBM					= new ZZTRANTBM();
-				zZTRANTBM.TRANS_CODE				= dnrhdtmEntity.TRANS_CODE;
-				zZTRANTBM.TRANS_DATE				= dnrhdtmEntity.TRANS_DATE;
-				zZTRANTBM.WH_CODE					= dnrhdtmEntity.WH_CODE;
-				zZTRANTBM.ZZLOGON_ID				= ZZLOGON_ID;
-				zZTRANTBM.ZZLiveBlock 				= ZZLiveBlock;
-				zZTRANTBM.UID_CODE					= ZFILE_NAME;
+				ZZTRANTBM objZZTRANTBM					= new ZZTRANTBM();
+				objZZTRANTBM.TRANS_CODE				= dnrhdtmEntity.TRANS_CODE;
+				objZZTRANTBM.TRANS_DATE				= dnrhdtmEntity.TRANS_DATE;
+				objZZTRANTBM.WH_CODE					= dnrhdtmEntity.WH_CODE;
+				objZZTRANTBM.ZZLOGON_ID				= ZZLOGON_ID;
+				objZZTRANTBM.ZZLiveBlock 				= ZZLiveBlock;
+				objZZTRANTBM.UID_CODE					= ZFILE_NAME;
 
-				zZTRANTBM.TRANS_TP_CODE				= "SHP";
-				zZTRANTBM.Trans						= Trans;
-				zZTRANTBM.BAT_DT					= objEntity.DN_DT;
-				zZTRANTBM.BAT_NO					= objEntity.DN_NO;
+				objZZTRANTBM.TRANS_TP_CODE				= "SHP";
+				objZZTRANTBM.Trans						= Trans;
+				objZZTRANTBM.BAT_DT					= objEntity.DN_DT;
+				objZZTRANTBM.BAT_NO					= objEntity.DN_NO;
 
-				zZTRANTBM.TRANS_QTY					= objEntity.TRANS_QTY;
-				zZTRANTBM.TRANS_QTY2				= objEntity.TRANS_QTY2;
-				zZTRANTBM.REFX_NO					= objEntity.TRANS_REFX_NO;
-				zZTRANTBM.TRANS_UDFX1				= objEntity.TRANS_UDFX1;
-				zZTRANTBM.TRANS_UDFX2				= objEntity.TRANS_UDFX2;
-				zZTRANTBM.TRANS_UDFX3				= objEntity.TRANS_UDFX3;
-				zZTRANTBM.TRANS_UDFX4				= objEntity.TRANS_UDFX4;
-				zZTRANTBM.TRANS_UDFX5				= objEntity.TRANS_UDFX5;
-				zZTRANTBM.TRANS_UDFX6				= objEntity.TRANS_UDFX6;
-				zZTRANTBM.ITEM_NO					= objEntity.ITEM_NO;
+				objZZTRANTBM.TRANS_QTY					= objEntity.TRANS_QTY;
+				objZZTRANTBM.TRANS_QTY2				= objEntity.TRANS_QTY2;
+				objZZTRANTBM.REFX_NO					= objEntity.TRANS_REFX_NO;
+				objZZTRANTBM.TRANS_UDFX1				= objEntity.TRANS_UDFX1;
+				objZZTRANTBM.TRANS_UDFX2				= objEntity.TRANS_UDFX2;
+				objZZTRANTBM.TRANS_UDFX3				= objEntity.TRANS_UDFX3;
+				objZZTRANTBM.TRANS_UDFX4				= objEntity.TRANS_UDFX4;
+				objZZTRANTBM.TRANS_UDFX5				= objEntity.TRANS_UDFX5;
+				objZZTRANTBM.TRANS_UDFX6				= objEntity.TRANS_UDFX6;
+				objZZTRANTBM.ITEM_NO					= objEntity.ITEM_NO;
 				
 				if( objEntity.TRANS_QTY <= 0)
 				{
 					throw new LogisticException( "TRANS_QTY", "Invalid", objEntity.TRANS_QTY.ToString());
 				}
 				
-				CriteriaRetrieve criteriaRetrieve2		= new CriteriaRetrieve( typeof( SORDTLMEntity));
-				objCondition								= criteriaRetrieve2.NewCondition();
+				CriteriaRetrieve criteriaSalesOrder		= new CriteriaRetrieve( typeof( SORDTLMEntity));
+				objCondition								= criteriaSalesOrder.NewCondition();
 				objCondition.Equals( "SO_DT", 			objEntity.TRANS_SO_DT);
 
-				EntityObject objEntitySalesOrder		= Trans.RetrieveEntity( criteriaRetrieve2);
+				EntityObject objEntitySalesOrder		= Trans.RetrieveEntity( criteriaSalesOrder);
 				if( objEntitySalesOrder != null)
 				{
 					SORDTLMEntity sordtlmEntity				= (SORDTLMEntity)objEntitySalesOrder;
@@ -1580,7 +1578,7 @@ namespace Ixlelin.UserPanel
 					
 					sordtlmEntity.DN_REQ_QTY				= sordtlmEntity.DN_REQ_QTY + objEntity.TRANS_QTY;
 
-					zZTRANTBM.UNIT_PRICE					= sordtlmEntity.SO_UNIT_PRICE;
+					objZZTRANTBM.UNIT_PRICE					= sordtlmEntity.SO_UNIT_PRICE;
 
 					Trans.SaveChanges( sordtlmEntity);
 				}
@@ -1589,7 +1587,7 @@ namespace Ixlelin.UserPanel
 					throw new LogisticException( "SO_DT", "DataNotFd", objEntity.TRANS_SO_DT);
 				}
 				
-				zZTRANTBM.DecreaseTransaction();
+				objZZTRANTBM.DecreaseTransaction();
 			}
 		}
 		
