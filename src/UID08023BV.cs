@@ -146,8 +146,7 @@ namespace Ixlelin.UserPanel
 		}
 		/// <summary>
 		/// The reverse of setValue. It also writes the audit, security and right fields, which only
-		/// getValue touches. The entity must be loaded before this runs, because USECURITY_RIGHT is
-		/// dereferenced with ToString().
+		/// getValue touches.
 		/// </summary>
 		public void getValue()
 		{
@@ -180,8 +179,8 @@ namespace Ixlelin.UserPanel
 			objDNRDTLM_USECURITY_CODE4.Text  = _UID08023BEntity.USECURITY_CODE4;
 			objDNRDTLM_USECURITY_CODE5.Text  = _UID08023BEntity.USECURITY_CODE5;
 			objDNRDTLM_USECURITY_CODE6.Text  = _UID08023BEntity.USECURITY_CODE6;
-			// This is the only field here converted with a direct ToString() rather than _Convert,
-			// so a null right value would throw instead of becoming text.
+			// This is the only field here converted with a direct ToString() rather than _Convert.
+			// The right is an int, so it always has a value to show.
 			objDNRDTLM_USECURITY_RIGHT.Text  = _UID08023BEntity.USECURITY_RIGHT.ToString();
 			objDNRDTLM_UZADD_DATE.Text  = _UID08023BEntity.UZADD_DATE;
 			objDNRDTLM_UZADD_USER.Text  = _UID08023BEntity.UZADD_USER;
